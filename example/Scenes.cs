@@ -3,14 +3,15 @@
 using System.Linq;
 using UnityEngine;
 
-public static class Scenes {
+public static partial class Scenes {
 	public static readonly string[] Names = { "Splash", "Menu", "LevelGrid", "Checkup", "Surgery", "NewbornCare", "Bath", "Loading" };
 
 	public static void Register () {
 		Host.Register (0, Names[0], Splash);
 		Host.Register (1, Names[1], Menu);
 		Host.Register (2, Names[2], LevelGrid);
-		for (int i = 3; i <= 6; i++) {
+		Host.Register (3, Names[3], CheckupLevel);
+		for (int i = 4; i <= 6; i++) {
 			Host.Register (i, Names[i], () => { });
 		}
 		Host.Register (7, Names[7], Loading);
@@ -91,12 +92,16 @@ public static class Scenes {
 		GameObject go = new GameObject (name);
 		if (parent != null) {
 			go.transform.parent = parent.transform;
+			go.transform.localScale = Vector3.one;
 		}
 		go.transform.localPosition = new Vector3 (x, y);
 		return go;
 	}
 
 	static Sprite Art (string name) => new Sprite { name = name };
+
+	/// <summary>Placeholder sprites named after their field and index, e.g. thermom3.</summary>
+	static Sprite[] Arts (string field, int count) => Enumerable.Range (0, count).Select (i => Art (field + i)).ToArray ();
 
 	static GameObject Picture (string name, GameObject parent = null, float x = 0f, float y = 0f) {
 		GameObject go = Make (name, parent, x, y);

@@ -138,6 +138,7 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		bool changed;
 
+		/// <summary>Set by every change of position, angle, scale or parent, here or above.</summary>
 		public bool hasChanged { get => changed; set => changed = value; }
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
@@ -148,9 +149,9 @@ namespace UnityEngine
 			foreach (Transform child in children) child.Changed();
 		}
 
-		public Vector3 localPosition { get => local; set { local = value; Changed(); } }
-		public Vector3 localScale { get => scale; set { scale = value; Changed(); } }
-		internal float localAngle { get => angle; set { angle = value; Changed(); } }
+		public Vector3 localPosition { get => local; set { if (local != value) Changed(); local = value; } }
+		public Vector3 localScale { get => scale; set { if (scale != value) Changed(); scale = value; } }
+		internal float localAngle { get => angle; set { if (angle != value) Changed(); angle = value; } }
 		internal float worldAngle => (parentTransform?.worldAngle ?? 0f) + angle;
 		internal Vector3 lossyScale => parentTransform == null ? scale
 			: new Vector3(parentTransform.lossyScale.x * scale.x, parentTransform.lossyScale.y * scale.y, parentTransform.lossyScale.z * scale.z);
@@ -179,7 +180,7 @@ namespace UnityEngine
 		/// <summary>Only z turns in 2D; it reads in [0, 360).</summary>
 		public Vector3 eulerAngles
 		{
-			get => new Vector3(0f, 0f, ((worldAngle % 360f) + 360f) % 360f);
+			get => new Vector3(0f, 0f, ((worldAngle % 360f) + 360f) % 360f % 360f);
 			set => localAngle = value.z - (parentTransform?.worldAngle ?? 0f);
 		}
 
@@ -195,6 +196,7 @@ namespace UnityEngine
 				float a = worldAngle;
 				parentTransform?.children.Remove(this);
 				parentTransform = value;
+				Changed();
 				value?.children.Add(this);
 				Vector3 ps = value?.lossyScale ?? Vector3.one;
 				scale = new Vector3(Divide(s.x, ps.x), Divide(s.y, ps.y), Divide(s.z, ps.z));
