@@ -11,7 +11,8 @@ public static partial class Scenes {
 		Host.Register (1, Names[1], Menu);
 		Host.Register (2, Names[2], LevelGrid);
 		Host.Register (3, Names[3], CheckupLevel);
-		for (int i = 4; i <= 6; i++) {
+		Host.Register (4, Names[4], SurgeryLevel);
+		for (int i = 5; i <= 6; i++) {
 			Host.Register (i, Names[i], () => { });
 		}
 		Host.Register (7, Names[7], Loading);
