@@ -12,9 +12,8 @@ public static partial class Scenes {
 		Host.Register (2, Names[2], LevelGrid);
 		Host.Register (3, Names[3], CheckupLevel);
 		Host.Register (4, Names[4], SurgeryLevel);
-		for (int i = 5; i <= 6; i++) {
-			Host.Register (i, Names[i], () => { });
-		}
+		Host.Register (5, Names[5], NewbornCareLevel);
+		Host.Register (6, Names[6], () => { });
 		Host.Register (7, Names[7], Loading);
 	}
 
