@@ -13,7 +13,7 @@ public static partial class Scenes {
 		Host.Register (3, Names[3], CheckupLevel);
 		Host.Register (4, Names[4], SurgeryLevel);
 		Host.Register (5, Names[5], NewbornCareLevel);
-		Host.Register (6, Names[6], () => { });
+		Host.Register (6, Names[6], BathLevel);
 		Host.Register (7, Names[7], Loading);
 	}
 
