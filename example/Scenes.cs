@@ -1,7 +1,9 @@
 // The set-up of each build index: what a Unity scene file would hold, reduced to the objects,
 // components and inspector values that the scripts look up, with blank placeholder art.
 using System.Linq;
+using sp;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes {
 	public static readonly string[] Names = { "Splash", "Menu", "LevelGrid", "Checkup", "Surgery", "NewbornCare", "Bath", "Loading" };
@@ -51,6 +53,12 @@ public static partial class Scenes {
 		Picture ("logo", null, 0f, 9f);
 		Sounds ("logoS");
 		Particles ("soundPar", "playPar", "ratePar", "addPar");
+		GameObject promotionImage = Make ("promotionImage", null, 7.5f, 3.5f);
+		promotionImage.AddComponent<Image> ().sprite = Art ("promotionImage");
+		Make ("moregames").AddComponent<MoreGamesForMenu> ().promotionImage = promotionImage;
+		GameObject shine = Picture ("shine", promotionImage);
+		shine.AddComponent<AudioSource> ();
+		shine.AddComponent<Toggle_Sprite> ().spritesToToggle = Arts ("spritesToToggle", 2);
 	}
 
 	static void LevelGrid () {
@@ -82,6 +90,17 @@ public static partial class Scenes {
 		}
 		Particles ("Gud3", "Gud4", "Gud5", "Gud6", "1Par", "2Par", "homePar");
 		Sounds ("particle1");
+		GameObject banners = Make ("moregamesbanner");
+		MoreGamesBanner banner = banners.AddComponent<MoreGamesBanner> ();
+		banner.ResolutionTypeName = ResolutionType.LandScape;
+		GameObject bottomBanner = Make ("bottomBanner", null, 0f, -4.5f);
+		bottomBanner.AddComponent<BoxCollider> ();
+		tk2dButton bannerButton = bottomBanner.AddComponent<tk2dButton> ();
+		bannerButton.targetObject = banners;
+		bannerButton.messageName = "Clicked";
+		banner.bottomBannerImage = bottomBanner.AddComponent<Image> ();
+		banner.dialogBannerImage = Make ("dialogBanner", null, 0f, 2f).AddComponent<Image> ();
+		Make ("Check Links").AddComponent<CheckLink> ();
 	}
 
 	static void Loading () {

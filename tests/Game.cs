@@ -1,4 +1,5 @@
 // Starts the game afresh through the example's set-ups and plays typed commands on it.
+using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -10,12 +11,16 @@ static class Game {
 	static Commands commands;
 	public static StringWriter Output;
 
-	/// <summary>A new run of the program: no saved preferences, no GameManager state.</summary>
+	/// <summary>A new run of the program: no saved preferences, the scripts' static fields cleared.</summary>
 	public static void Start (int buildIndex = 0) {
 		Host.Reset ();
-		typeof (GameManager).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
-		DProjectManager.loadSceneName = null;
-		DProjectManager.isFormGamePlay = false;
+		foreach (Type type in typeof (GameManager).Assembly.GetTypes ()) {
+			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if (!field.IsLiteral && !field.IsInitOnly) {
+					field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
+				}
+			}
+		}
 		Scenes.Register ();
 		Output = new StringWriter ();
 		commands = new Commands (Output);
@@ -35,6 +40,9 @@ static class Game {
 	/// <summary>From launch through the menu's play button to the level grid's mode choice.</summary>
 	public static void ToLevelGrid () {
 		Start ();
-		Do ("wait 3.1", "wait 6", "click play", "wait 0.6", "wait 3");
+		ToLevelGridFromHere ();
+		Do ("wait 3");
 	}
+
+	public static void ToLevelGridFromHere () => Do ("wait 3.1", "wait 6", "click play", "wait 0.6");
 }
