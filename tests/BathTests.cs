@@ -6,13 +6,9 @@ using Xunit;
 public class BathTests {
 	static babyCare bath;
 
-	/// <summary>Picks the single mode on the grid, then opens the bath (through the loading scene) with the given baby count.</summary>
 	static void OpenBath (int babies) {
-		Game.ToLevelGrid ();
-		PlayerPrefs.SetInt ("unlock1", 6);
-		Game.Do ("click single", "wait 3");
-		PlayerPrefs.SetInt ("baby", babies);
-		Game.Do ("click scene6", "wait 1.1", "wait 2.2");
+		Game.OpenLevel (6, babies);
+		Game.Do ("wait 2.2");
 		bath = Game.Get<babyCare> ("bath");
 	}
 

@@ -45,4 +45,13 @@ static class Game {
 	}
 
 	public static void ToLevelGridFromHere () => Do ("wait 3.1", "wait 6", "click play", "wait 0.6");
+
+	/// <summary>Picks the single mode on the grid with the level unlocked, then opens the level with the given baby count.</summary>
+	public static void OpenLevel (int level, int babies) {
+		ToLevelGrid ();
+		PlayerPrefs.SetInt ("unlock1", level);
+		Do ("click single", "wait 3");
+		PlayerPrefs.SetInt ("baby", babies);
+		Do ("click scene" + level, "wait 1.1");
+	}
 }

@@ -6,13 +6,9 @@ using Xunit;
 public class NewbornCareTests {
 	static babyCleaning care;
 
-	/// <summary>Picks the single mode on the grid, then opens the level (through the loading scene) with the given baby count.</summary>
 	static void OpenNewbornCare (int babies) {
-		Game.ToLevelGrid ();
-		PlayerPrefs.SetInt ("unlock1", 5);
-		Game.Do ("click single", "wait 3");
-		PlayerPrefs.SetInt ("baby", babies);
-		Game.Do ("click scene5", "wait 1.1", "wait 3.5");
+		Game.OpenLevel (5, babies);
+		Game.Do ("wait 3.5");
 		care = Game.Get<babyCleaning> ("babyClean");
 	}
 

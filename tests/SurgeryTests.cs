@@ -6,13 +6,9 @@ using Xunit;
 public class SurgeryTests {
 	static SurguryS surgery;
 
-	/// <summary>Picks the single mode on the grid, then plays the surgery with the given baby count.</summary>
 	static void OpenSurgery (int babies) {
-		Game.ToLevelGrid ();
-		PlayerPrefs.SetInt ("unlock1", 4);
-		Game.Do ("click single", "wait 3");
-		PlayerPrefs.SetInt ("baby", babies);
-		Game.Do ("click scene4", "wait 1.1", "wait 1");
+		Game.OpenLevel (4, babies);
+		Game.Do ("wait 1");
 		surgery = Game.Get<SurguryS> ("Sur");
 	}
 
