@@ -25,7 +25,7 @@ namespace UnityEngine
 		public int sortingOrder;
 	}
 
-	public enum SpriteMaskInteraction { None, VisibleInsideMask, VisibleOutsideMask }
+	public enum SpriteMaskInteraction { None, VisibleInsideMask }
 
 	public class SpriteRenderer : Renderer
 	{

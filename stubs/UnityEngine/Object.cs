@@ -16,7 +16,6 @@ namespace UnityEngine
 		static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b) => Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true;
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => Alive(o);
 		public override bool Equals(object other) => ReferenceEquals(this, other);
 		public override int GetHashCode() => base.GetHashCode();
 
@@ -92,7 +91,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 	}
