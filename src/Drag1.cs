@@ -219,13 +219,15 @@ public class Drag1 : MonoBehaviour {
 							if (gameObject.transform.hasChanged) {
 								GameObject.Find ("soaprub").GetComponent<AudioSource> ().Play ();
 								GameObject[] animb = GameObject.FindGameObjectsWithTag ("bubbles");
+								bool soapDone = false;
 								for (int i = 0; i < animb.Length; i++) {
 									animb [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, animb [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
 									// The step finishes only when a bubble is almost opaque and
 									// noOfBubbles matches the number of tagged bubbles found.
 									// Starting from alpha 0, that needs about 330 moving frames at
 									// +0.003 each.
-									if ((animb [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) && (GameManager.Instance.noOfBubbles == animb.Length)) {
+									if (!soapDone && (animb [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) && (GameManager.Instance.noOfBubbles == animb.Length)) {
+										soapDone = true;
 										Destroy (gameObject.GetComponent<Drag1> ());
 
 		
@@ -312,6 +314,7 @@ public class Drag1 : MonoBehaviour {
 									GameObject.Find("exp2").GetComponent<SpriteRenderer>().sprite=GameObject.Find("bath").GetComponent<babyCare>().openlip;
 								}
 								GameObject[] anima = GameObject.FindGameObjectsWithTag ("stitch");
+								bool spongeDone = false;
 
 								for (int i = 0; i < anima.Length; i++) {
 									anima [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, anima [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
@@ -319,7 +322,8 @@ public class Drag1 : MonoBehaviour {
 									// it loses 0.009 alpha per frame while each stitch gains
 									// 0.003.
 									GameObject.Find ("shamdrop").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, GameObject.Find ("shamdrop").GetComponent<SpriteRenderer> ().color.a - 0.003f);
-									if (anima [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) {
+									if (!spongeDone && anima [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) {
+										spongeDone = true;
 										GameObject.Find ("bath").GetComponent<babyCare> ().hand.SetActive (false);
 										iTween.Stop(GameObject.Find("bath").GetComponent<babyCare>().hand);
 										Destroy (gameObject.GetComponent<Drag1> ()); 
@@ -420,12 +424,12 @@ public class Drag1 : MonoBehaviour {
 	
 		if (gameObject.transform.name == "tissue") {
 			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.transform.localPosition= new Vector3(-0.99f,-4.1f);
-			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.SetActive(false);
+			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.SetActive(true);
 			iTween.MoveTo(GameObject.Find("babyClean").GetComponent<babyCleaning>().hand,iTween.Hash("x",1f,"y",-2.6f,"time",1f,"islocal", true,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		}
 		if (gameObject.transform.name == "bandage1") {
 			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.transform.localPosition= new Vector3(-1.62f,-2.46f);
-			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.SetActive(false);
+			GameObject.Find("babyClean").GetComponent<babyCleaning>().hand.SetActive(true);
 			iTween.MoveTo(GameObject.Find("babyClean").GetComponent<babyCleaning>().hand,iTween.Hash("x",1.03f,"y",-2.46f,"time",1f,"islocal", true,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 
 		}

@@ -343,9 +343,7 @@ public class Marker_Script_f : MonoBehaviour
 				GameObject.Find("hand4").transform.position=new Vector2(this.gameObject.transform.position.x,-0.35f);
 				iTween.MoveTo(GameObject.Find("hand4"),iTween.Hash("x",-1.77f,"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 			}
-			// This checks for "bandage", but the drag branch handles "bndge", so no hand4 guide is
-			// shown for that tool.
-			if (this.gameObject.transform.name == "bandage" ) {
+			if (this.gameObject.transform.name == "bndge" ) {
 				GameObject.Find("hand4").GetComponent<SpriteRenderer>().enabled=true;
 				GameObject.Find("hand4").transform.position=new Vector2(this.gameObject.transform.position.x,-0.35f);
 				iTween.MoveTo(GameObject.Find("hand4"),iTween.Hash("x",-1.77f,"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));

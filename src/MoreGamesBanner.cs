@@ -169,7 +169,15 @@ public class MoreGamesBanner : MonoBehaviour
             // The texture starts at 1x1 and is resized to the downloaded image; the sprite rect is
             // taken after loading so it covers the full image.
             www.LoadImageIntoTexture(texture);
+            www.Dispose();
             Sprite image = Sprite.Create(texture, new UnityEngine.Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            // overrideSprite reads the Image's own sprite until a download is shown, so only the
+            // banner downloaded before is released, with its texture.
+            if (img.overrideSprite != img.sprite)
+            {
+                Destroy(img.overrideSprite.texture);
+                Destroy(img.overrideSprite);
+            }
             img.overrideSprite = image;
         }
     }

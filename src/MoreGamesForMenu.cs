@@ -98,7 +98,15 @@ public class MoreGamesForMenu : MonoBehaviour
             WWW www = new WWW(url);
             yield return www;
             www.LoadImageIntoTexture(texture);
+            www.Dispose();
             Sprite image = Sprite.Create(texture, new UnityEngine.Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            // overrideSprite reads the Image's own sprite until a download is shown, so only the
+            // icon downloaded before is released, with its texture.
+            if (render.overrideSprite != render.sprite)
+            {
+                Destroy(render.overrideSprite.texture);
+                Destroy(render.overrideSprite);
+            }
             render.overrideSprite = image;
         }
     }

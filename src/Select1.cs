@@ -70,9 +70,9 @@ public class Select1 : MonoBehaviour {
 					for (int i = 3; i <= PlayerPrefs.GetInt ("unlock" + PlayerPrefs.GetInt ("baby")); i++) {
 						GameObject.Find ("scene" + i).GetComponent<BoxCollider> ().enabled = true;
 					}
-					// Needs a "Gud" object numbered by the unlock value; if it is 0 this looks for
-					// "Gud0".
-					GameObject.Find ("Gud" + PlayerPrefs.GetInt ("unlock" + PlayerPrefs.GetInt ("baby"))).GetComponent<ParticleSystem> ().Play ();
+					// Needs a "Gud" object numbered by the unlock value; if it is 0 "Gud3" plays, as
+					// for the first scene.
+					GameObject.Find ("Gud" + Mathf.Max (3, PlayerPrefs.GetInt ("unlock" + PlayerPrefs.GetInt ("baby")))).GetComponent<ParticleSystem> ().Play ();
 
 			}
 		}
@@ -105,7 +105,7 @@ public class Select1 : MonoBehaviour {
 				for (int i = 3; i <= 6; i++) {
 					GameObject.Find ("scene" + i).GetComponent<BoxCollider> ().enabled = true;
 				}
-				GameObject.Find ("Gud" + PlayerPrefs.GetInt ("unlock" + PlayerPrefs.GetInt ("baby"))).GetComponent<ParticleSystem> ().Play ();
+				GameObject.Find ("Gud" + Mathf.Max (3, PlayerPrefs.GetInt ("unlock" + PlayerPrefs.GetInt ("baby")))).GetComponent<ParticleSystem> ().Play ();
 
 			}
 
@@ -128,6 +128,7 @@ public class Select1 : MonoBehaviour {
 		yield return new WaitForSeconds (1.2f);
 
 		GameObject.Find ("single").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("double").GetComponent<tk2dButton> ().enabled = true;
 		GameObject.Find ("single").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("double").GetComponent<BoxCollider>().enabled = true;
 		// Only reports null once videoad is destroyed; an unassigned field would fail on the
@@ -247,9 +248,9 @@ public class Select1 : MonoBehaviour {
 		MainScr.ClickSounds ();
 		adcall.SetActive (false);
 		GameObject.Find ("Gud" + y).GetComponent<ParticleSystem> ().Play ();
-		// Disables every scene button up to y so no second tap starts another load during the
+		// Disables every scene button so no second tap starts another load during the
 		// one-second delay.
-		for (int i = 3; i <= y; i++) 
+		for (int i = 3; i <= 6; i++) 
 		{
 			GameObject.Find ("scene" + i).GetComponent<tk2dButton> ().enabled = false;
 		}

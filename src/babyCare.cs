@@ -613,7 +613,7 @@ public class babyCare : MonoBehaviour {
 				// The first object to cross the threshold clears fg1. That stops the fade on the
 				// next frame and starts MoveShowerUp once, even though the rest of this loop still
 				// runs in the current frame.
-				if (arr [a].GetComponent <SpriteRenderer>().color.a <= .01f) {
+				if (GameManager.Instance.fg1 && arr [a].GetComponent <SpriteRenderer>().color.a <= .01f) {
 					GameManager.Instance.fg1 = false;
 					GameObject.Find ("shower_particl").GetComponent<ParticleSystem> ().Stop ();
 					GameObject.Find ("showerS").GetComponent<AudioSource> ().Stop ();
@@ -652,7 +652,7 @@ public class babyCare : MonoBehaviour {
 				// Same 0.003-per-frame fade as the bubbles, but applied to objects tagged "stitch"
 				// for the second shower.
 				arr [a].GetComponent <SpriteRenderer>().color = new Color (1f, 1f, 1f, arr [a].GetComponent <SpriteRenderer>().color.a - .003f);
-					if (arr [a].GetComponent <SpriteRenderer>().color.a <= .01f) {
+					if (GameManager.Instance.fg2 && arr [a].GetComponent <SpriteRenderer>().color.a <= .01f) {
 					GameManager.Instance.fg2 = false;
 					GameObject.Find ("shower_particl").GetComponent<ParticleSystem> ().Stop ();
 					GameObject.Find ("showerS").GetComponent<AudioSource> ().Stop ();

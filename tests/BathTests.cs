@@ -22,7 +22,9 @@ public class BathTests {
 		Assert.True (Alpha ("bubble2") <= 0.01f);
 		Game.Do ("click shampoo", "wait 1.6", "drag shampoo1 1.5 4.5", "wait 1.2", "click shampoo1", "wait 7");
 		Assert.Equal ("bg", Game.Find ("shamdrop").transform.parent.name);
-		Game.Do ("rub shampoohand 0 5 340", "wait 2.2");
+		Game.Do ("rub shampoohand 0 5 340");
+		Assert.Equal (1, Host.Running ("MoveshampooHandBack"));
+		Game.Do ("wait 2.2");
 		Assert.True (Alpha ("lather1") >= 0.99f);
 		Game.Do ("click shower", "wait 1.3", "click shower1", "wait 9");
 		Assert.True (Alpha ("lather1") <= 0.01f);
@@ -57,7 +59,9 @@ public class BathTests {
 		Assert.InRange (GameManager.Instance.noOfBubbles, 1, 2);
 		Assert.NotNull (Game.Get<Drag1> ("soap1"));
 		Assert.False (Game.Get<tk2dButton> ("shower").enabled);
-		Game.Do ("drag soap1 -0.8 1.5", "drag soap1 0.8 1.5", "wait 0.5");
+		Game.Do ("drag soap1 -0.8 1.5", "drag soap1 0.8 1.5");
+		Assert.Equal (1, Host.Running ("ActiveShowerbutton"));
+		Game.Do ("wait 0.5");
 		Assert.Equal (3, GameManager.Instance.noOfBubbles);
 		Assert.Null (Game.Get<Drag1> ("soap1"));
 		Assert.True (Game.Get<tk2dButton> ("shower").enabled);

@@ -37,9 +37,12 @@ public class PromotionTests {
 		Game.Do ("wait 3.1", "wait 0.5");
 		Assert.Equal (10f, Width ("promotionImage"));
 		Assert.Equal (5f, Game.Get<Image> ("promotionImage").overrideSprite.rect.height);
+		Assert.True (Game.Get<Image> ("promotionImage").sprite != null);
 		foreach (int n in new[] { 2, 3, 4, 5, 6, 1 }) {
+			Sprite before = Game.Get<Image> ("promotionImage").overrideSprite;
 			Game.Do ("wait 12");
 			Assert.Equal (10f * n, Width ("promotionImage"));
+			Assert.True (before == null && before.texture == null);
 		}
 	}
 
@@ -54,8 +57,10 @@ public class PromotionTests {
 		Game.Do ("click bottomBanner");
 		Assert.Contains ("open store/one", Host.Log);
 		foreach (int slot in new[] { 2, 1, 2, 1 }) {
+			Sprite before = Game.Get<Image> ("dialogBanner").overrideSprite;
 			Game.Do ("wait 10");
 			Assert.Equal (10f * slot, Width ("bottomBanner"));
+			Assert.True (before == null && before.texture == null);
 		}
 		Assert.Equal ("NO", PlayerPrefs.GetString ("CanShowPromotionBanner"));
 		Assert.Contains ("CheckNow", Host.Log);
@@ -106,7 +111,7 @@ public class PromotionTests {
 		StoreBannerKeys ();
 		PlayerPrefs.SetInt ("RemoveAds", 1);
 		Game.Do ("wait 3.1", "wait 0.5");
-		Assert.Null (Game.Get<Image> ("promotionImage").overrideSprite);
+		Assert.Equal ("promotionImage", Game.Get<Image> ("promotionImage").overrideSprite.name);
 		Game.Do ("wait 6", "click play", "wait 0.6", "wait 11");
 		Assert.Null (Game.Get<Image> ("bottomBanner").overrideSprite);
 		Assert.DoesNotContain (Host.Log, line => line.StartsWith ("exception:") || line.StartsWith ("WWW"));

@@ -106,6 +106,14 @@ public class StartTests {
 	}
 
 	[Fact]
+	public void DoubleModeIsChosenOnceTheButtonsHaveScaledIn () {
+		Game.ToLevelGrid ();
+		Game.Do ("click double", "wait 3");
+		Assert.Equal (2, PlayerPrefs.GetInt ("baby"));
+		Assert.True (Game.Get<ParticleSystem> ("2Par").isPlaying);
+	}
+
+	[Fact]
 	public void HomeButtonReturnsToTheMenu () {
 		Game.ToLevelGrid ();
 		Game.Do ("click home");

@@ -102,9 +102,9 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads a file path or file:// URL, or fetches http(s), when it is made.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
-		readonly byte[] bytes;
+		byte[] bytes;
 
 		public WWW(string url)
 		{
@@ -129,5 +129,7 @@ namespace UnityEngine
 			texture.width = bytes[16] << 24 | bytes[17] << 16 | bytes[18] << 8 | bytes[19];
 			texture.height = bytes[20] << 24 | bytes[21] << 16 | bytes[22] << 8 | bytes[23];
 		}
+
+		public void Dispose() => bytes = null;
 	}
 }

@@ -36,6 +36,8 @@ namespace UnityEngine
 		public static IReadOnlyList<string> Log => log;
 		public static IReadOnlyDictionary<string, object> Prefs => PlayerPrefs.values;
 		public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed);
+		/// <summary>How many coroutines run now under that name.</summary>
+		public static int Running(string coroutineName) => coroutines.Count(c => c.name == coroutineName);
 
 		/// <summary>The type names of the object's components that are on: enabled, or without an enabled switch.</summary>
 		public static IEnumerable<string> EnabledComponents(GameObject go) =>
@@ -118,7 +120,8 @@ namespace UnityEngine
 			}
 			foreach (Object o in destroyQueue.ToList())
 				if (o is GameObject go) Remove(go);
-				else if (o is Component c && !c.destroyed) { c.gameObject.components.Remove(c); Ended(c); }
+				else if (o is Component c) { if (!c.destroyed) { c.gameObject.components.Remove(c); Ended(c); } }
+				else o.destroyed = true;
 			destroyQueue.Clear();
 			if (requestedScene is int index)
 			{

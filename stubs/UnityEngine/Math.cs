@@ -51,5 +51,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+		public static int Max(int a, int b) => a > b ? a : b;
 	}
 }

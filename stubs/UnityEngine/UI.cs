@@ -4,8 +4,9 @@ namespace UnityEngine.UI
 	public class Image : Behaviour
 	{
 		public Sprite sprite;
-		/// <summary>Shown instead of sprite while set.</summary>
-		public Sprite overrideSprite;
+		Sprite shown;
+		/// <summary>Shown instead of sprite while set; reads sprite while not.</summary>
+		public Sprite overrideSprite { get => shown != null ? shown : sprite; set => shown = value; }
 	}
 
 	public class Text : Behaviour
