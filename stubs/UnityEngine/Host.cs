@@ -120,7 +120,7 @@ namespace UnityEngine
 			}
 			foreach (Object o in destroyQueue.ToList())
 				if (o is GameObject go) Remove(go);
-				else if (o is Component c) { if (!c.destroyed) { c.gameObject.components.Remove(c); Ended(c); } }
+				else if (o is Component c && !c.destroyed) { c.gameObject.components.Remove(c); Ended(c); }
 				else o.destroyed = true;
 			destroyQueue.Clear();
 			if (requestedScene is int index)
