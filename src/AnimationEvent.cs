@@ -9,21 +9,21 @@ using sp;
 /// </summary>
 public class AnimationEvent : MonoBehaviour {
 
-    bool spf;
+    bool bubbleFading;
 
 	void Start () {
-        spf = false;
+        bubbleFading = false;
     }
 	
 	
 	void Update () {
-        if (spf == true)
+        if (bubbleFading == true)
         { 
         // Fades the bubble by 0.008 alpha per frame, so the fade length depends on frame rate:
         // about 124 frames from full opacity.
         GameObject.Find("soapbubble").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, GameObject.Find("soapbubble").GetComponent<SpriteRenderer>().color.a - .008f);
             if (GameObject.Find("soapbubble").GetComponent<SpriteRenderer>().color.a <= .01f)
-                { spf = false;
+                { bubbleFading = false;
                 GameObject.Find("Main").GetComponent<MainScr>().StartCoroutine("StarSoapAnim");
             }
         }
@@ -39,7 +39,7 @@ public class AnimationEvent : MonoBehaviour {
         yield return new WaitForSeconds(.5f);
         iTween.MoveTo(GameObject.Find("sponge"), iTween.Hash("x", -7.32f, "y", -.06f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.easeInOutBack));
         yield return new WaitForSeconds(1.0f);
-        spf = true;
+        bubbleFading = true;
     }
 
     IEnumerator animatonend()

@@ -28,7 +28,7 @@ public class Checkup : MonoBehaviour
 		// makes the first grid pick go to the thermometer branch of selectItem.
 		GameManager.Instance.fg1 = false;
 		GameManager.Instance.ct3 = 0;
-		flag1 = false;
+		tubeWaving = false;
 		GameManager.Instance.ctr2 = 0;
 		GameManager.Instance.ct = 0;
 		StartCoroutine("blink");
@@ -493,13 +493,13 @@ public class Checkup : MonoBehaviour
 	/// <summary>
 	/// Set by ScaleGel, this makes Update drive the tube's wave offsets.
 	/// </summary>
-	bool flag1;
+	bool tubeWaving;
 	IEnumerator ScaleGel()
 	{
 		GameObject.Find("tube2").GetComponent<tk2dButton>().enabled = false;
 		hand.SetActive(false);
 		hand.GetComponent<Animator>().enabled = false;
-		flag1 = true;
+		tubeWaving = true;
 		yield return new WaitForSeconds(0.2f);
 
 		iTween.ScaleTo(GameObject.Find("gelintube"), iTween.Hash("scale", new Vector3(0.6f, 0.6f, 1f), "time", 1f, "easetype", iTween.EaseType.linear));
@@ -645,7 +645,7 @@ public class Checkup : MonoBehaviour
 
 	void Update()
 	{
-		if (flag1)
+		if (tubeWaving)
 		{
 			// The offsets rise at 8 per second until either one reaches 10, about 1.25s from 0.
 			// Then both are set to 20 and the effect stops.
@@ -658,7 +658,7 @@ public class Checkup : MonoBehaviour
 			{
 				GameObject.Find("tube2").GetComponent<_2dxFX_Wave>()._OffsetX = 20f;
 				GameObject.Find("tube2").GetComponent<_2dxFX_Wave>()._OffsetY = 20f;
-				flag1 = false;
+				tubeWaving = false;
 			}
 		}
 	}

@@ -218,15 +218,15 @@ public class Drag1 : MonoBehaviour {
 							}
 							if (gameObject.transform.hasChanged) {
 								GameObject.Find ("soaprub").GetComponent<AudioSource> ().Play ();
-								GameObject[] animb = GameObject.FindGameObjectsWithTag ("bubbles");
+								GameObject[] bubbles = GameObject.FindGameObjectsWithTag ("bubbles");
 								bool soapDone = false;
-								for (int i = 0; i < animb.Length; i++) {
-									animb [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, animb [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
+								for (int i = 0; i < bubbles.Length; i++) {
+									bubbles [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, bubbles [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
 									// The step finishes only when a bubble is almost opaque and
 									// noOfBubbles matches the number of tagged bubbles found.
 									// Starting from alpha 0, that needs about 330 moving frames at
 									// +0.003 each.
-									if (!soapDone && (animb [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) && (GameManager.Instance.noOfBubbles == animb.Length)) {
+									if (!soapDone && (bubbles [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) && (GameManager.Instance.noOfBubbles == bubbles.Length)) {
 										soapDone = true;
 										Destroy (gameObject.GetComponent<Drag1> ());
 
@@ -313,16 +313,16 @@ public class Drag1 : MonoBehaviour {
 								}else if(GameManager.Instance.ctr2==3){
 									GameObject.Find("exp2").GetComponent<SpriteRenderer>().sprite=GameObject.Find("bath").GetComponent<babyCare>().openlip;
 								}
-								GameObject[] anima = GameObject.FindGameObjectsWithTag ("stitch");
+								GameObject[] stitches = GameObject.FindGameObjectsWithTag ("stitch");
 								bool spongeDone = false;
 
-								for (int i = 0; i < anima.Length; i++) {
-									anima [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, anima [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
+								for (int i = 0; i < stitches.Length; i++) {
+									stitches [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, stitches [i].GetComponent<SpriteRenderer> ().color.a + 0.003f);
 									// The drop fades once per stitch on each pass. With 3 stitches
 									// it loses 0.009 alpha per frame while each stitch gains
 									// 0.003.
 									GameObject.Find ("shamdrop").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, GameObject.Find ("shamdrop").GetComponent<SpriteRenderer> ().color.a - 0.003f);
-									if (!spongeDone && anima [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) {
+									if (!spongeDone && stitches [i].GetComponent<SpriteRenderer> ().color.a >= 0.99f) {
 										spongeDone = true;
 										GameObject.Find ("bath").GetComponent<babyCare> ().hand.SetActive (false);
 										iTween.Stop(GameObject.Find("bath").GetComponent<babyCare>().hand);

@@ -24,7 +24,7 @@ public class SurguryS : MonoBehaviour {
 	public Sprite wetCotton;
 	public Sprite lay1;
 
-	bool flag1=false;
+	bool tubeWaving=false;
 	public GameObject scrollBar;
 	public GameObject gridpanel;
 	/// <summary>
@@ -32,7 +32,7 @@ public class SurguryS : MonoBehaviour {
 	/// </summary>
 	public static GameObject scroll;
 	void Start () {
-		flag1 = false;
+		tubeWaving = false;
 		GameManager.Instance.babyno = 0;
 		GameManager.Instance.spNo = 0;
 		GameManager.Instance.stitchno = 0;
@@ -274,7 +274,7 @@ public class SurguryS : MonoBehaviour {
 		hand.SetActive (false);
 		hand.GetComponent<Animator> ().enabled = false;
 		// Sets off the wave effect that Update plays on tube3.
-		flag1 = true;
+		tubeWaving = true;
 		yield return new WaitForSeconds (0.2f);
 		iTween.ScaleTo(GameObject.Find("gelintube"),iTween.Hash("scale",new Vector3(1,1,1),"time",1.0f,"easetype",iTween.EaseType.linear));
 		GameObject.Find ("tubeS").GetComponent<AudioSource> ().Play ();
@@ -723,7 +723,7 @@ public class SurguryS : MonoBehaviour {
 		// Drives the wave offsets on tube3 up by 8 per second until either one reaches 10, which
 		// takes about 1.25 s. Both are then pinned at 20 and the flag drops, so this block runs
 		// only once per ScaleGel.
-		if (flag1) {
+		if (tubeWaving) {
 			if (GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX < 10 && GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetY < 10) {
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX += Time.deltaTime * 8;
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetY += Time.deltaTime * 8;
@@ -732,7 +732,7 @@ public class SurguryS : MonoBehaviour {
 				// effect.
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX = 20;
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetY = 20;
-				flag1 = false;
+				tubeWaving = false;
 			}
 		}
 

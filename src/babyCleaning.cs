@@ -17,9 +17,9 @@ public class babyCleaning : MonoBehaviour
 	public Sprite[] tubes;
 	public Sprite[] bands;
 	public Sprite[] bands2;
-	bool flag1;
+	bool tubeWaving;
 	void Start () {
-		flag1=false;
+		tubeWaving=false;
 		if (PlayerPrefs.GetInt("baby") == 1 ){
 			if (PlayerPrefs.GetInt("gender1") == 0 ){
 				singlebaby1.SetActive (true);
@@ -307,7 +307,7 @@ public class babyCleaning : MonoBehaviour
 		iTween.RotateTo (hand, iTween.Hash ("z", 0f, "time", 0.01f, "easetype", iTween.EaseType.linear));
 		hand.GetComponent<Animator> ().enabled = false;
 
-		flag1 = true;
+		tubeWaving = true;
 		yield return new WaitForSeconds (0.2f);
 		iTween.ScaleTo (GameObject.Find ("gel"), iTween.Hash ("scale", new Vector3 (1f, 1f, 1f), "time", 1f, "easetype", iTween.EaseType.linear));
 		GameObject.Find ("tubeS").GetComponent<AudioSource> ().Play ();
@@ -416,9 +416,9 @@ public class babyCleaning : MonoBehaviour
 
 
     void Update() {
-		if (flag1) {
+		if (tubeWaving) {
 			// Both offsets grow by 8 per second until either reaches 10, about 1.25 s of wave
-			// after ScaleGel sets flag1; then they are pinned at 20 and the effect stops until
+			// after ScaleGel sets tubeWaving; then they are pinned at 20 and the effect stops until
 			// resetSetting zeroes them.
 			if (GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX < 10f && GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetY < 10f) {
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX += Time.deltaTime * 8f;
@@ -426,7 +426,7 @@ public class babyCleaning : MonoBehaviour
 			} else {
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetX = 20f;
 				GameObject.Find ("tube3").GetComponent<_2dxFX_Wave> ()._OffsetY = 20f;
-				flag1 = false;
+				tubeWaving = false;
 			}
 		}
 	}
