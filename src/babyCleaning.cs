@@ -24,12 +24,12 @@ public class babyCleaning : MonoBehaviour
 			if (PlayerPrefs.GetInt("gender1") == 0 ){
 				singlebaby1.SetActive (true);
 				singlebaby2.SetActive (false);
-				b1=singlebaby1.gameObject;
+				b1=singlebaby1;
 			}else if (PlayerPrefs.GetInt("gender1") == 1 ){
 				Debug.Log("In elseeeee");
 				singlebaby1.SetActive (false);
 				singlebaby2.SetActive (true);
-				b1=singlebaby2.gameObject;
+				b1=singlebaby2;
 			}
 
 		}
