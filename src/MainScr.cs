@@ -15,10 +15,10 @@ public class MainScr : MonoBehaviour {
 	public GameObject babycl;
 	public Sprite on;
 	public Sprite off;
-	public static AudioClip audio;
-	public static AudioClip audio1;
-	public static AudioClip audio2;
-	public static AudioClip audio3;
+	public static AudioClip appreciationClip;
+	public static AudioClip clickClip;
+	public static AudioClip effectClip;
+	public static AudioClip moveClip;
 	// Use this for initialization
 	void Start () {
 		// Tells GameManager the next scene was reached from this menu.
@@ -165,32 +165,32 @@ public class MainScr : MonoBehaviour {
 		int randomnumber = Random.Range (1, 20);
 		// Resources.Load returns null when no clip has that name, which leaves the source with no
 		// clip to play.
-		audio = Resources.Load("Sound/"+randomnumber, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().clip = audio;
+		appreciationClip = Resources.Load("Sound/"+randomnumber, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().clip = appreciationClip;
 		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().Play ();
 	}
 	public static void ClickSounds()
 	{
 		// Picks click1 to click8; the upper bound 9 is never returned.
 		int randomnumber = Random.Range (1, 9);
-		audio1 = Resources.Load("Sound/click"+randomnumber, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().clip = audio1;
+		clickClip = Resources.Load("Sound/click"+randomnumber, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().clip = clickClip;
 		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().Play ();
 	}
 	public static void effectSounds()
 	{
 		// Picks effect1 to effect10.
 		int randomnumber = Random.Range (1, 11);
-		audio2 = Resources.Load("Sound/effect"+randomnumber, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("effclick").GetComponent<AudioSource> ().clip = audio2;
+		effectClip = Resources.Load("Sound/effect"+randomnumber, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("effclick").GetComponent<AudioSource> ().clip = effectClip;
 		GameObject.Find ("effclick").GetComponent<AudioSource> ().Play ();
 	}
 	public static void moveSounds()
 	{
 		// Picks move1 to move7.
 		int randomnumber = Random.Range (1, 8);
-		audio3 = Resources.Load("Sound/move"+randomnumber, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = audio3;
+		moveClip = Resources.Load("Sound/move"+randomnumber, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = moveClip;
 		GameObject.Find ("moveclick").GetComponent<AudioSource> ().Play ();
 	}
 

@@ -12,7 +12,7 @@ public class Select1 : MonoBehaviour {
 	public GameObject Grid;
 	int b;
 	int a;
-	int a1;
+	int gender;
 	public GameObject videoad;
 	public Sprite[] singlesel;
 	public string[] mySceneName;
@@ -33,8 +33,8 @@ public class Select1 : MonoBehaviour {
 		 b = PlayerPrefs.GetInt ("baby");
 		// Picks 0 or 1 (the upper bound is exclusive), so singlesel needs at least two sprites;
 		// the choice is saved as "gender1" on selection.
-		a1 = Random.Range (0,2);
-		GameObject.Find ("single").GetComponent<SpriteRenderer> ().sprite = singlesel[a1];
+		gender = Random.Range (0,2);
+		GameObject.Find ("single").GetComponent<SpriteRenderer> ().sprite = singlesel[gender];
 		iTween.MoveTo (GameObject.Find ("bg"), iTween.Hash ("x",-13.1f, "time", 5,"islocal", true, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
 		if(PlayerPrefs.GetInt("RemoveAds")==0)
 		{
@@ -163,7 +163,7 @@ public class Select1 : MonoBehaviour {
 	/// </summary>
 	IEnumerator selectbaby(int x)
 	{
-		PlayerPrefs.SetInt ("gender1",a1);
+		PlayerPrefs.SetInt ("gender1",gender);
 		GameObject.Find ("single").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("double").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("single").GetComponent<BoxCollider>().enabled = false;
